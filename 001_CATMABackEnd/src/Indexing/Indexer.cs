@@ -1,0 +1,212 @@
+using CATMA_BackEnd.Common;
+using CATMA_BackEnd.Exceptions;
+using CATMA_BackEnd.Logging;
+using Lucene.Net.Analysis;
+using Lucene.Net.Documents;
+using Lucene.Net.Index;
+using Lucene.Net.Search;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.IO;
+
+namespace CATMA_BackEnd.Indexing
+{
+    /// <summary>
+    /// The indexer class is responsible for indexing a source document with Apache Lucene,
+    /// querying the index of a document and extracting information from it.
+    /// </summary>
+    internal class Indexer
+    {
+        private readonly FileInfo document;
+        private readonly FileInfo documentIndexDir;
+
+        /// <summary>
+        /// Constructor for the Indexer class. Creates the directory structure where the document
+        /// index is stored if not already existing.
+        /// </summary>
+        /// <param name="file"></param>
+        internal Indexer(FileInfo file)
+        {
+            // The configured store path is resolved against the application data folder and
+            // created on first use.
+            String docIndexStorePath = Properties.Settings.Default.IndexStorePath;
+            docIndexStorePath = Persistence.FileSystem.GetFullApplicationDataPath(docIndexStorePath);
+            // Does the <docIndexStorePath> directory exist?
+            if (!Directory.Exists(docIndexStorePath))
+                Directory.CreateDirectory(docIndexStorePath);
+            this.document = file;
+            // The index directory is the store path plus the file name without its last extension
+            // plus "_index\", so "a.txt" and "a.xml" share one index directory. A name with no dot
+            // makes LastIndexOf return -1 and Remove throw.
+            documentIndexDir = new FileInfo(docIndexStorePath + file.Name.Remove(file.Name.LastIndexOf('.')) + "_index\\");
+        }
+
+        /// <summary>
+        /// This method writes a source document into a Lucene index.
+        /// </summary>
+        internal void Index()
+        {
+            try {
+                /* Create an index writer with a simple analyzer
+                 * Whitespace Analyzer isn't used here, because the text is preprocessed
+                 * The index is destroyed whenever this method is called     */
+                IndexWriter writer = new IndexWriter(documentIndexDir, new SimpleAnalyzer(), true);
+                // Without this, Lucene truncates long fields at its default term limit and later
+                // terms of a large document would not be indexed.
+                writer.SetMaxFieldLength(int.MaxValue);
+
+                // Create a new document
+                Document currentDocument = new Document();
+                // Add fields for the filepath, the timestamp for last modified and the content
+                currentDocument.Add(new Field("path", document.FullName, Field.Store.YES, Field.Index.UN_TOKENIZED));
+                // The source's last write time in ticks is stored so GetStatus can tell whether
+                // the index is current.
+                currentDocument.Add(new Field("modified", document.LastWriteTime.Ticks.ToString(), Field.Store.YES, Field.Index.UN_TOKENIZED));
+                // The reader is handed to Lucene, which reads the text while AddDocument runs. The
+                // third argument lets a byte order mark override UTF-8.
+                StreamReader stream = new StreamReader(document.FullName, System.Text.Encoding.UTF8, true);
+                // The term vector of the contents field has to contain both offsets and positions!
+                currentDocument.Add(new Field("contents", stream, Field.TermVector.WITH_POSITIONS_OFFSETS));
+
+                // Write the document to the index
+                writer.AddDocument(currentDocument);
+
+                // Optimize and close the writer
+                writer.Optimize();
+                writer.Close();
+            } catch (Exception e) {
+                Logger.Debug(e.ToString());
+                // Every failure, including an unreadable source file, is wrapped so callers only
+                // have to catch IndexerException.
+                throw new IndexerException("The document could not be indexed!", e);
+            }
+        }
+
+        /// <summary>
+        /// Gets the current status of the index and returns a data structure containing this information.
+        /// </summary>
+        /// <returns>the status of the index</returns>
+        internal IndexStatus GetStatus()
+        {
+            Logger.Info("Determining the status of the index");
+
+            // Initialise the index status
+            try {
+                IndexStatus idxStat = new IndexStatus();
+
+                // Determine, whether there is an index directory for the document
+                if (IndexReader.IndexExists(documentIndexDir))
+                    idxStat.IsIndexed = true;
+                else {
+                    idxStat.IsIndexed = false;
+                    // IsCurrent keeps its default value when there is no index.
+                    return idxStat; // Since there is no index there is no need to determine if it is current
+                }
+
+                // Determine, whether the index is current
+                IndexReader reader = IndexReader.Open(documentIndexDir);
+                // The index only ever holds one document, so document number 0 is the indexed
+                // source.
+                Document indexingDocument = reader.Document(0);
+                Field currentModified = indexingDocument.GetField("modified");
+                long indexedModified = Convert.ToInt64(currentModified.StringValue());
+                // The index is current, if the <modified> timestamps match
+                if (indexedModified == document.LastWriteTime.Ticks)
+                    idxStat.IsCurrent = true;
+                
+                // Close the reader
+                reader.Close();
+
+                return idxStat;
+            } catch (Exception e) {
+                Logger.Debug(e.ToString());
+                throw new IndexerException("The index status for the document could not be retrieved!", e);
+            }
+        }
+
+        /// <summary>
+        /// Gets lexical information about the term occurrences of the document, assuming that it has been indexed by this indexer.
+        /// </summary>
+        /// <returns>term information for the document</returns>
+        internal TermInfo GetTermInfo()
+        {
+            try {
+                // Open an index reader and determine the term vector of the document
+                IndexReader reader = IndexReader.Open(documentIndexDir);
+                // This cast works only because the contents field was indexed with positions and
+                // offsets. Without them GetTermFreqVector returns a plain vector and the cast
+                // fails.
+                TermPositionVector termVector = (TermPositionVector)reader.GetTermFreqVector(0, "contents");
+                String[] terms = termVector.GetTerms();
+                int[] termFrequencies = termVector.GetTermFrequencies();
+
+                Status.BeginOperation("Generating Term Information", terms.Length);
+
+                // Convert the term vector information to a data structure
+                TermInfo tInfo = new TermInfo();
+                // All TermInfo lists are indexed in parallel, so entry i of Terms,
+                // TermFrequencies, TermOffsets and TermPositions describe the same term.
+                for (int i = 0; i < terms.Length; i++) {
+                    tInfo.Terms.Add(terms[i]);
+                    tInfo.TermFrequencies.Add(termFrequencies[i]);
+
+                    TermVectorOffsetInfo[] termOffsets = termVector.GetOffsets(i);
+                    tInfo.TermOffsets.Add(new List<Offset>());
+                    for (int j = 0; j < termOffsets.Length; j++)
+                        tInfo.TermOffsets[i].Add(new Offset { StartOffset = termOffsets[j].GetStartOffset(), EndOffset = termOffsets[j].GetEndOffset() });
+
+                    int[] termPositions = termVector.GetTermPositions(i);
+                    tInfo.TermPositions.Add(new List<int>());
+                    for (int j = 0; j < termPositions.Length; j++)
+                        tInfo.TermPositions[i].Add(termPositions[j]);
+
+                    Status.Step();
+                }
+
+                return tInfo;
+            } catch (Exception e) {
+                Logger.Debug(e.ToString());
+                throw new IndexerException("Term information for the document could not be retrieved! Has the document been indexed?", e);
+            }
+        }
+
+        /// <summary>
+        /// Gets information on whether or not a phrase is present in the document, assuming that it has been indexed by this indexer.
+        /// </summary>
+        /// <param name="phrase">the phrase</param>
+        /// <returns>phrase information for the document</returns>
+        internal PhraseInfo GetPhraseInfo(String phrase)
+        {
+            Logger.Info("Determining existence of the phrase: " + phrase);
+            PhraseInfo pInfo = new PhraseInfo();
+
+            // Convert the phrase to a phrase query
+            SimpleAnalyzer analyzer = new SimpleAnalyzer();
+            // The phrase is tokenized with the same SimpleAnalyzer used for indexing, so its terms
+            // match the indexed terms. Each term is added in order, so matches must be adjacent.
+            TokenStream tStream = analyzer.TokenStream(null, new StringReader(phrase));
+            IndexReader reader = IndexReader.Open(documentIndexDir);
+            IndexSearcher searcher = new IndexSearcher(reader);
+            PhraseQuery phraseQuery = new PhraseQuery();
+            Token token;
+            // CreateTerm keeps the field name "contents" and swaps in each token's text.
+            Term term = new Term("contents", null);
+            while ((token = tStream.Next()) != null) {
+                term = term.CreateTerm(token.TermText());
+                pInfo.Terms.Add(token.TermText());
+                phraseQuery.Add(term);
+            }
+
+            // Assert that the phrase query has a non-zero number of results
+            Hits results = searcher.Search(phraseQuery);
+            // An empty phrase yields a query with no terms, so Exists stays false.
+            if (results.Length() > 0)
+                pInfo.Exists = true;
+
+            return pInfo;
+        }
+
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace CATMA_BackEnd.Persistence
+{
+    /// <summary>
+    /// Encapsulates XML Serialization functionality.
+    /// </summary>
+    static class Serializer
+    {
+
+        #region methods
+
+        /// <summary>
+        /// Serializes an object as XML.
+        /// </summary>
+        /// <param name="objectRef">the object</param>
+        /// <param name="t">the type</param>
+        /// <param name="path">the serialization destination</param>
+        /// <param name="overWrite">whether or not to overwrite an existing XML file</param>
+        /// <returns>whether or not the operation was successful</returns>
+        internal static bool XmlSerialize(Object objectRef, Type t, String path, bool overWrite)
+        {
+            try {
+                XmlSerializer xmlSerializer = new XmlSerializer(t);
+                FileInfo fromFile = new FileInfo(path);
+                FileStream toFile;
+                // With overWrite false, an existing file makes CreateNew throw. This returns false
+                // without touching the file.
+                if (overWrite)
+                    toFile = fromFile.Open(FileMode.Create);
+                else {
+                    try {
+                        toFile = fromFile.Open(FileMode.CreateNew);
+                    } catch (System.IO.IOException e) {
+                        Logging.Logger.Error(e.Message);
+                        return false;
+                    }
+                }
+                // Closing the writer flushes it and closes the file stream, so the later
+                // toFile.Close has nothing left to do.
+                StreamWriter sw = new StreamWriter(toFile);
+                xmlSerializer.Serialize(sw, objectRef);
+                sw.Close();
+                toFile.Close();
+
+                return true;
+            } catch (Exception e) {
+                // Errors are logged and reported as false, never thrown. If serialization fails,
+                // the stream stays open and the file may be left half written.
+                Logging.Logger.Error("Failed to serialize an object to XML");
+                Logging.Logger.Debug(e.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Deserializes an object from XML.
+        /// </summary>
+        /// <param name="t">the type</param>
+        /// <param name="path">the serialization source</param>
+        /// <returns>the serialized object</returns>
+        internal static Object XmlDeserialize(Type t, String path)
+        {
+            try {
+                XmlSerializer xmlSerializer = new XmlSerializer(t);
+                FileInfo fromFile = new FileInfo(path);
+                // toFile is the stream being read, despite its name.
+                FileStream toFile = fromFile.OpenRead();
+                Object retObj = xmlSerializer.Deserialize(toFile);
+                toFile.Close();
+
+                return retObj;
+            } catch (Exception e) {
+                Logging.Logger.Error("Failed to deserialize an object from XML");
+                Logging.Logger.Debug(e.ToString());
+                // On failure null is returned, so callers must check for null before casting the
+                // result.
+                return null;
+            }
+        }
+
+        #endregion
+
+    }
+}
