@@ -103,6 +103,9 @@ namespace CATMA_BackEnd.DocumentManagement
 
                 InitTermsProperty(indexer.GetTermInfo());
                 fileWrapper = file;
+                // The position map and the cached text belong to the document loaded before.
+                termsByPos = null;
+                documentContent = null;
                 // The index is assigned only after loading succeeded, leaving the old one on
                 // failure.
                 this.indexer = indexer;
@@ -115,7 +118,7 @@ namespace CATMA_BackEnd.DocumentManagement
             }
         }
 
-        internal string GetText(int startOffset, int? endOffset)
+        internal string GetText(int startOffset, int? endOffset = null)
         {
             // An empty text is returned for a negative or empty range, or when nothing is loaded.
             if (fileWrapper == null || startOffset < 0 ||

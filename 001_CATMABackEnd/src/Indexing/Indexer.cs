@@ -2,9 +2,13 @@ using CATMA_BackEnd.Common;
 using CATMA_BackEnd.Exceptions;
 using CATMA_BackEnd.Logging;
 using Lucene.Net.Analysis;
+using Lucene.Net.Analysis.Core;
+using Lucene.Net.Analysis.TokenAttributes;
 using Lucene.Net.Documents;
 using Lucene.Net.Index;
 using Lucene.Net.Search;
+using FSDirectory = Lucene.Net.Store.FSDirectory;
+using Lucene.Net.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,30 +56,31 @@ namespace CATMA_BackEnd.Indexing
                 /* Create an index writer with a simple analyzer
                  * Whitespace Analyzer isn't used here, because the text is preprocessed
                  * The index is destroyed whenever this method is called     */
-                IndexWriter writer = new IndexWriter(documentIndexDir, new SimpleAnalyzer(), true);
-                // Without this, Lucene truncates long fields at its default term limit and later
-                // terms of a large document would not be indexed.
-                writer.SetMaxFieldLength(int.MaxValue);
+                IndexWriterConfig config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new SimpleAnalyzer(LuceneVersion.LUCENE_48)) { OpenMode = OpenMode.CREATE };
+                // Lucene 4.8 sets no limit on a field's length, so every term of a large document
+                // is indexed.
+                IndexWriter writer = new IndexWriter(FSDirectory.Open(documentIndexDir.FullName), config);
 
                 // Create a new document
                 Document currentDocument = new Document();
                 // Add fields for the filepath, the timestamp for last modified and the content
-                currentDocument.Add(new Field("path", document.FullName, Field.Store.YES, Field.Index.UN_TOKENIZED));
+                currentDocument.Add(new StringField("path", document.FullName, Field.Store.YES));
                 // The source's last write time in ticks is stored so GetStatus can tell whether
                 // the index is current.
-                currentDocument.Add(new Field("modified", document.LastWriteTime.Ticks.ToString(), Field.Store.YES, Field.Index.UN_TOKENIZED));
+                currentDocument.Add(new StringField("modified", document.LastWriteTime.Ticks.ToString(), Field.Store.YES));
                 // The reader is handed to Lucene, which reads the text while AddDocument runs. The
                 // third argument lets a byte order mark override UTF-8.
                 StreamReader stream = new StreamReader(document.FullName, System.Text.Encoding.UTF8, true);
                 // The term vector of the contents field has to contain both offsets and positions!
-                currentDocument.Add(new Field("contents", stream, Field.TermVector.WITH_POSITIONS_OFFSETS));
+                FieldType contentsType = new FieldType(TextField.TYPE_NOT_STORED) { StoreTermVectors = true, StoreTermVectorPositions = true, StoreTermVectorOffsets = true };
+                currentDocument.Add(new Field("contents", stream, contentsType));
 
                 // Write the document to the index
                 writer.AddDocument(currentDocument);
 
                 // Optimize and close the writer
-                writer.Optimize();
-                writer.Close();
+                writer.ForceMerge(1);
+                writer.Dispose();
             } catch (Exception e) {
                 Logger.Debug(e.ToString());
                 // Every failure, including an unreadable source file, is wrapped so callers only
@@ -97,7 +102,7 @@ namespace CATMA_BackEnd.Indexing
                 IndexStatus idxStat = new IndexStatus();
 
                 // Determine, whether there is an index directory for the document
-                if (IndexReader.IndexExists(documentIndexDir))
+                if (DirectoryReader.IndexExists(FSDirectory.Open(documentIndexDir.FullName)))
                     idxStat.IsIndexed = true;
                 else {
                     idxStat.IsIndexed = false;
@@ -106,18 +111,18 @@ namespace CATMA_BackEnd.Indexing
                 }
 
                 // Determine, whether the index is current
-                IndexReader reader = IndexReader.Open(documentIndexDir);
+                IndexReader reader = DirectoryReader.Open(FSDirectory.Open(documentIndexDir.FullName));
                 // The index only ever holds one document, so document number 0 is the indexed
                 // source.
                 Document indexingDocument = reader.Document(0);
-                Field currentModified = indexingDocument.GetField("modified");
-                long indexedModified = Convert.ToInt64(currentModified.StringValue());
+                IIndexableField currentModified = indexingDocument.GetField("modified");
+                long indexedModified = Convert.ToInt64(currentModified.GetStringValue());
                 // The index is current, if the <modified> timestamps match
                 if (indexedModified == document.LastWriteTime.Ticks)
                     idxStat.IsCurrent = true;
                 
                 // Close the reader
-                reader.Close();
+                reader.Dispose();
 
                 return idxStat;
             } catch (Exception e) {
@@ -134,33 +139,31 @@ namespace CATMA_BackEnd.Indexing
         {
             try {
                 // Open an index reader and determine the term vector of the document
-                IndexReader reader = IndexReader.Open(documentIndexDir);
-                // This cast works only because the contents field was indexed with positions and
-                // offsets. Without them GetTermFreqVector returns a plain vector and the cast
-                // fails.
-                TermPositionVector termVector = (TermPositionVector)reader.GetTermFreqVector(0, "contents");
-                String[] terms = termVector.GetTerms();
-                int[] termFrequencies = termVector.GetTermFrequencies();
+                IndexReader reader = DirectoryReader.Open(FSDirectory.Open(documentIndexDir.FullName));
+                // Positions and offsets can be read back only because the contents field was
+                // indexed with them.
+                Terms termVector = reader.GetTermVector(0, "contents");
+                TermsEnum termsEnum = termVector.GetEnumerator();
 
-                Status.BeginOperation("Generating Term Information", terms.Length);
+                Status.BeginOperation("Generating Term Information", (int)termVector.Count);
 
                 // Convert the term vector information to a data structure
                 TermInfo tInfo = new TermInfo();
                 // All TermInfo lists are indexed in parallel, so entry i of Terms,
                 // TermFrequencies, TermOffsets and TermPositions describe the same term.
-                for (int i = 0; i < terms.Length; i++) {
-                    tInfo.Terms.Add(terms[i]);
-                    tInfo.TermFrequencies.Add(termFrequencies[i]);
+                for (int i = 0; termsEnum.MoveNext(); i++) {
+                    // The vector holds the one document, and each position comes with its offsets.
+                    DocsAndPositionsEnum occurrences = termsEnum.DocsAndPositions(null, null);
+                    occurrences.NextDoc();
+                    tInfo.Terms.Add(termsEnum.Term.Utf8ToString());
+                    tInfo.TermFrequencies.Add(occurrences.Freq);
 
-                    TermVectorOffsetInfo[] termOffsets = termVector.GetOffsets(i);
                     tInfo.TermOffsets.Add(new List<Offset>());
-                    for (int j = 0; j < termOffsets.Length; j++)
-                        tInfo.TermOffsets[i].Add(new Offset { StartOffset = termOffsets[j].GetStartOffset(), EndOffset = termOffsets[j].GetEndOffset() });
-
-                    int[] termPositions = termVector.GetTermPositions(i);
                     tInfo.TermPositions.Add(new List<int>());
-                    for (int j = 0; j < termPositions.Length; j++)
-                        tInfo.TermPositions[i].Add(termPositions[j]);
+                    for (int j = 0; j < occurrences.Freq; j++) {
+                        tInfo.TermPositions[i].Add(occurrences.NextPosition());
+                        tInfo.TermOffsets[i].Add(new Offset { StartOffset = occurrences.StartOffset, EndOffset = occurrences.EndOffset });
+                    }
 
                     Status.Step();
                 }
@@ -183,26 +186,27 @@ namespace CATMA_BackEnd.Indexing
             PhraseInfo pInfo = new PhraseInfo();
 
             // Convert the phrase to a phrase query
-            SimpleAnalyzer analyzer = new SimpleAnalyzer();
+            SimpleAnalyzer analyzer = new SimpleAnalyzer(LuceneVersion.LUCENE_48);
             // The phrase is tokenized with the same SimpleAnalyzer used for indexing, so its terms
             // match the indexed terms. Each term is added in order, so matches must be adjacent.
-            TokenStream tStream = analyzer.TokenStream(null, new StringReader(phrase));
-            IndexReader reader = IndexReader.Open(documentIndexDir);
+            TokenStream tStream = analyzer.GetTokenStream("contents", new StringReader(phrase));
+            ICharTermAttribute token = tStream.AddAttribute<ICharTermAttribute>();
+            IndexReader reader = DirectoryReader.Open(FSDirectory.Open(documentIndexDir.FullName));
             IndexSearcher searcher = new IndexSearcher(reader);
             PhraseQuery phraseQuery = new PhraseQuery();
-            Token token;
-            // CreateTerm keeps the field name "contents" and swaps in each token's text.
-            Term term = new Term("contents", null);
-            while ((token = tStream.Next()) != null) {
-                term = term.CreateTerm(token.TermText());
-                pInfo.Terms.Add(token.TermText());
-                phraseQuery.Add(term);
+            tStream.Reset();
+            // Each term keeps the field name "contents" with the token's text.
+            while (tStream.IncrementToken()) {
+                pInfo.Terms.Add(token.ToString());
+                phraseQuery.Add(new Lucene.Net.Index.Term("contents", token.ToString()));
             }
+            tStream.End();
+            tStream.Dispose();
 
             // Assert that the phrase query has a non-zero number of results
-            Hits results = searcher.Search(phraseQuery);
+            TopDocs results = searcher.Search(phraseQuery, 1);
             // An empty phrase yields a query with no terms, so Exists stays false.
-            if (results.Length() > 0)
+            if (results.TotalHits > 0)
                 pInfo.Exists = true;
 
             return pInfo;

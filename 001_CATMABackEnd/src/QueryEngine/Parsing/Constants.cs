@@ -20,7 +20,7 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
 		, SYMBOL_PIPE            =  9 // '|'
 		, SYMBOL_ESCAPEDEXPRESSION = 10 // EscapedExpression
 		, SYMBOL_FREQ            = 11 // 'freq'
-		, SYMBOL_GROUP           = 12 // 'group'
+		, SYMBOL_GROUP           = 12 // Group
 		, SYMBOL_NUMBERORRANGE   = 13 // NumberOrRange
 		, SYMBOL_PHRASE          = 14 // Phrase
 		, SYMBOL_REGULAREXPRESSION = 15 // RegularExpression
@@ -58,7 +58,7 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
 		/// table indices and must not be reused.
 		/// </summary>
 		RULE_QUERY                                        =  0,
-		RULE_QUERY2                                       =  1, // <Query> ::= <Selection>
+		RULE_QUERY2                                       =  1, // <Query> ::= <Selection> <Refinement>
 		RULE_SELECTION_COMMA                              =  3, // <Selection> ::= <Selection Term> ',' <Selection>
 		RULE_SELECTION                                    =  2, // <Selection> ::= <Selection Term>
 		/// <summary>
@@ -69,13 +69,13 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
 		RULE_SELECTIONTERM_MINUS                          =  6, // <Selection Term> ::= <Selection Term> '-' <Basic Selection>
 		RULE_SELECTIONTERM                                =  4, // <Selection Term> ::= <Basic Selection>
 		RULE_BASICSELECTION_PHRASE                        =  7, // <Basic Selection> ::= Phrase
-		RULE_BASICSELECTION                               =  8, // <Basic Selection> ::= <Base Selection>
+		RULE_BASICSELECTION                               =  8, // <Basic Selection> ::= <Phrase Group>
 		/// <summary>
-		/// Phrase groups are right-recursive lists separated by ';'. Each reduction adds one phrase
-		/// in front of the rest.
+		/// Phrase groups are right-recursive lists separated by ';'. Each reduction adds one base
+		/// selection in front of the rest.
 		/// </summary>
-		RULE_PHRASEGROUP_SEMI                             = 10, // <Phrase Group> ::= Phrase ';' <Phrase Group>
-		RULE_PHRASEGROUP                                  =  9, // <Phrase Group> ::= Phrase
+		RULE_PHRASEGROUP_SEMI                             = 10, // <Phrase Group> ::= <Base Selection> ';' <Phrase Group>
+		RULE_PHRASEGROUP                                  =  9, // <Phrase Group> ::= <Base Selection>
 		/// <summary>
 		/// Parentheses nest a whole &lt;Selection&gt;, so the comma list can appear inside a single
 		/// basic selection.
@@ -83,7 +83,7 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
 		RULE_BASESELECTION_LPARAN_RPARAN                  = 12, // <Base Selection> ::= '(' <Selection> ')'
 		RULE_BASESELECTION                                = 11, // <Base Selection> ::= <Selector>
 		RULE_SELECTOR_REGULAREXPRESSION                   = 13, // <Selector> ::= RegularExpression
-		RULE_SELECTOR_GROUP                               = 14, // <Selector> ::= group <Phrase Group>
+		RULE_SELECTOR_GROUP                               = 14, // <Selector> ::= Group
 		RULE_SELECTOR                                     = 15,
 		RULE_SELECTOR2                                    = 16,
 		RULE_SELECTOR3                                    = 17,

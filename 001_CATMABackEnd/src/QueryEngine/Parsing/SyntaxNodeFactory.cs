@@ -102,16 +102,14 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
                     return new RefinementExpressionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
                 case 23:
                     return new CompoundRefinementRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 25: //<Condition> ::= '[' <Refinement> ']' 
+                case 25: //<Condition> ::= '(' <Refinement Expression> ')'
                     return new ConditionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
-                // Children 1 and 2 are passed here although the rule shown has only two symbols,
-                // at indexes 0 and 1, so these indexes must agree with the CGT that is actually
-                // loaded.
-                case 29://<FrequencyExpression> ::= <RelationalOperator> <NumberOrRange>
+                // Child 0 is the keyword freq, so the operator and the number are children 1 and 2.
+                case 29://<Frequency Expression> ::= freq RelationalOperator NumberOrRange
                     return new FrequencyExpressionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 30://<SimilarityExpression> ::= similarityof {SimilarityExpressionParameters}
+                case 30://<Similarity Expression> ::= simil SimilarityExpressionParameters
                     return new SimilarityExpressionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
-                case 31://<TagExpression> ::= tag {TagExpressionParameters}
+                case 31://<Tag Expression> ::= tag TagExpressionParameters
                     return new TagExpressionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
                 // Any rule number without a case ends up here, so a regenerated grammar fails with
                 // this message instead of building a wrong tree.

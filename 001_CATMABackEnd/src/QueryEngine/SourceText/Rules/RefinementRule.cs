@@ -1,5 +1,5 @@
 using CATMA_BackEnd.QueryEngine.Parsing;
-using GoldParser;
+using Parser = GoldParser.Parser;
 using CATMA_BackEnd.DocumentManagement;
 using CATMA_BackEnd.GroupManagement;
 using CATMA_BackEnd.SelectionManagement;

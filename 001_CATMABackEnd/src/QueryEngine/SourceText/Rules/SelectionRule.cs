@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 
-using GoldParser;
+using Parser = GoldParser.Parser;
 
 using CATMA_BackEnd.Common;
 using CATMA_BackEnd.Logging;

@@ -1,4 +1,4 @@
-using GoldParser;
+using Parser = GoldParser.Parser;
 using CATMA_BackEnd.QueryEngine.Parsing;
 using CATMA_BackEnd.DocumentManagement;
 using CATMA_BackEnd.GroupManagement;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CATMA_BackEnd.QueryEngine.Parsing;
-using GoldParser;
+using Parser = GoldParser.Parser;
 using CATMA_BackEnd.DocumentManagement;
 using CATMA_BackEnd.GroupManagement;
 using CATMA_BackEnd.SelectionManagement;

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using GoldParser;
+using Parser = GoldParser.Parser;
 using CATMA_BackEnd.QueryEngine.Parsing;
 using CATMA_BackEnd.DocumentManagement;
 using CATMA_BackEnd.GroupManagement;

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using System.Collections.Generic;
 
 
-using GoldParser;
+using Parser = GoldParser.Parser;
 
 using CATMA_BackEnd.Common;
 using CATMA_BackEnd.QueryEngine.Parsing;

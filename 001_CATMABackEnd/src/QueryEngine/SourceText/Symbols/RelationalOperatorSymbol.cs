@@ -1,6 +1,6 @@
 using System;
 
-using GoldParser;
+using Parser = GoldParser.Parser;
 
 using CATMA_BackEnd.Common;
 using CATMA_BackEnd.Logging;

@@ -1,5 +1,5 @@
 using System;
-using GoldParser;
+using Parser = GoldParser.Parser;
 using CATMA_BackEnd.QueryEngine.Parsing;
 using CATMA_BackEnd.DocumentManagement;
 using CATMA_BackEnd.GroupManagement;

@@ -1,0 +1,9 @@
+namespace CATMA_BackEnd.SelectionManagement
+{
+    public enum ContextType
+    {
+        KWIC,
+        VARIABLE,
+        FULLTEXT
+    }
+}
