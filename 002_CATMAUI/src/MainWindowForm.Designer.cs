@@ -1021,6 +1021,7 @@ namespace CATMA_UI
       // 
       // dgvManageGroupContents
       // 
+      this.dgvManageGroupContents.AllowUserToAddRows = false;
       this.dgvManageGroupContents.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));

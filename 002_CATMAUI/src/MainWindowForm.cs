@@ -36,6 +36,7 @@ namespace CATMA_UI
 
       // Must follow InitializeComponent, since startup uses the designer controls.
       this.PerformStartupOperations();
+      this.CreateTestControls();
     }
 
     private void MainWindowForm_KeyDown(object sender, KeyEventArgs e)
@@ -298,7 +299,7 @@ namespace CATMA_UI
           this.rtbSelectionResults.SelectedText = row.TextBefore;
 
           // Word hits are pink; every other hit type is light blue.
-          this.rtbSelectionResults.SelectionBackColor = row.Type == SelectableType.WordHit ?  Color.Pink : Color.LightBlue;
+          this.rtbSelectionResults.SelectionBackColor = row.Type == SelectableType.TERM ?  Color.Pink : Color.LightBlue;
 
           this.rtbSelectionResults.SelectedText = row.Hit;
           // Restores the control's own background so TextAfter is not highlighted.
@@ -326,7 +327,7 @@ namespace CATMA_UI
       {
         this.rtbSelectionResults.SelectedText = row.TextBefore;
 
-        this.rtbSelectionResults.SelectionBackColor = row.Type == SelectableType.WordHit ?  Color.Pink : Color.LightBlue;
+        this.rtbSelectionResults.SelectionBackColor = row.Type == SelectableType.TERM ?  Color.Pink : Color.LightBlue;
 
         this.rtbSelectionResults.SelectedText = row.Hit;
         this.rtbSelectionResults.SelectionBackColor = backColor;
@@ -353,12 +354,12 @@ namespace CATMA_UI
             break;
           }
         case 1: {
-            var results = this.backEndEntryPoint.GetSelectionResults(ContextType.VariableText);
+            var results = this.backEndEntryPoint.GetSelectionResults(ContextType.VARIABLE);
             this.ShowResults(results);
             break;
           }
         case 2: {
-            var results = this.backEndEntryPoint.GetSelectionResults(ContextType.FullText);
+            var results = this.backEndEntryPoint.GetSelectionResults(ContextType.FULLTEXT);
             this.ShowFullTextResults(results);
             break;
           }
@@ -419,7 +420,12 @@ namespace CATMA_UI
         {
           if (!string.IsNullOrEmpty(dlg.TextToFind))
           {
-            this.rtbSelectionResults.Find(dlg.TextToFind, RichTextBoxFinds.None);
+            int found = this.rtbSelectionResults.Find(dlg.TextToFind, RichTextBoxFinds.None);
+            // Mono's Find does not select the match itself, so it is selected here.
+            if (found >= 0)
+            {
+              this.rtbSelectionResults.Select(found, dlg.TextToFind.Length);
+            }
           }
         }
 
