@@ -30,9 +30,8 @@ namespace CATMA_UI.Tests
       ToolStripStatusLabel sockets = this.window.Get<ToolStripStatusLabel>("slSocketsStatus");
       Assert.Equal("Application: Ready", this.window.StatusAfterStart);
       this.window.WaitFor(() => sockets.ToolTipText == "Sockets: Disconnected", "The companion of another test is still there");
-      using (var companion = new Companion())
+      using (new Companion())
       {
-        Assert.Equal("RETURN_SUCCESS", companion.Reply("OPENSTRUCTURE \"structure.xml\""));
         Assert.Equal("Sockets: Connected", this.window.OnUi(() => sockets.ToolTipText));
       }
       this.window.WaitFor(() => sockets.ToolTipText == "Sockets: Disconnected", "The status bar does not show that the companion left");

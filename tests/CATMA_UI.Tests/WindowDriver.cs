@@ -197,6 +197,8 @@ namespace CATMA_UI.Tests
       this.client.ReceiveTimeout = 30000;
       this.reader = new StreamReader(this.client.GetStream());
       this.writer = new StreamWriter(this.client.GetStream()) { AutoFlush = true };
+      // The window serves one companion at a time: once this is answered, it serves this one.
+      Assert.Equal("RETURN_SUCCESS", this.Reply("OPENSTRUCTURE \"structure.xml\""));
     }
 
     internal void Send(string message)
