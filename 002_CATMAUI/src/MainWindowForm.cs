@@ -98,14 +98,16 @@ namespace CATMA_UI
         case Keys.Subtract: {//results contextual zoom out
             // Clamped to the slider range 0 to 2, since the designer sets Maximum to 2. Assigning
             // outside Minimum..Maximum throws ArgumentOutOfRangeException. Assigning Value does
-            // not raise Scroll, so this key does not re-render the text.
+            // not raise Scroll, so the text is rendered here through the slider's own handler.
             tbContextZoom.Value = tbContextZoom.Value - 1 < 0 ? 0 : tbContextZoom.Value - 1;
+            tbContextZoom_Scroll(tbContextZoom, EventArgs.Empty);
             e.Handled = true;
             break;
           }
         case Keys.Add: {//results contextual zoom in
             // The same clamp at the top end: 2 + 1 stays 2.
             tbContextZoom.Value = tbContextZoom.Value + 1 > 2 ? 2 : tbContextZoom.Value + 1;
+            tbContextZoom_Scroll(tbContextZoom, EventArgs.Empty);
             e.Handled = true;
             break;
           }

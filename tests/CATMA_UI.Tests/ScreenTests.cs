@@ -157,7 +157,7 @@ namespace CATMA_UI.Tests
       Assert.Equal(new[] { "sea" }, this.Keys("dgvQuery"));
       Assert.Equal(3, CATMA_BackEnd.Properties.Settings.Default.SpanContext);
 
-      string saved = Path.Combine(Path.GetTempPath(), "catma-ui-tests", Guid.NewGuid().ToString("N") + ".txt");
+      string saved = Path.ChangeExtension(TestText.Fresh(), ".query.txt");
       this.Query("\"old man\", calm");
       this.window.WithFileDialog(() => this.window.Get<Button>("btnSaveQuery").PerformClick(), "querySaveDialog", saved);
       Assert.Equal("\"old man\", calm", File.ReadAllText(saved));
@@ -226,9 +226,12 @@ namespace CATMA_UI.Tests
 
       this.window.Raise(this.window.Form, "OnKeyDown", new KeyEventArgs(System.Windows.Forms.Keys.Subtract));
       Assert.Equal(1, this.window.OnUi(() => zoom.Value));
+      Assert.StartsWith("sea (", this.Results());
+      Assert.Contains("The old man and the sea. The old man was thin and the sea was calm. A house, a mouse and a horse", this.Results());
       this.window.Raise(this.window.Form, "OnKeyDown", new KeyEventArgs(System.Windows.Forms.Keys.Add));
       this.window.Raise(this.window.Form, "OnKeyDown", new KeyEventArgs(System.Windows.Forms.Keys.Add));
       Assert.Equal(2, this.window.OnUi(() => zoom.Value));
+      Assert.Equal(File.ReadAllText(TestText.DataPath("story.txt")), this.Results());
 
       RichTextBox results = this.window.Get<RichTextBox>("rtbSelectionResults");
       CheckBox wrap = this.window.Get<CheckBox>("cbWordWrap");
@@ -237,7 +240,7 @@ namespace CATMA_UI.Tests
 
       this.window.Click("btnExport");
       Assert.False(this.window.OnUi(() => results.ReadOnly || zoom.Enabled));
-      string export = Path.Combine(Path.GetTempPath(), "catma-ui-tests", Guid.NewGuid().ToString("N") + ".rtf");
+      string export = Path.ChangeExtension(TestText.Fresh(), ".rtf");
       this.window.WithFileDialog(() => this.window.Get<Button>("btnSaveExport").PerformClick(), "exportSaveDialog", export);
       Assert.StartsWith("{\\rtf", File.ReadAllText(export));
       Assert.True(this.window.OnUi(() => results.ReadOnly && zoom.Enabled));
