@@ -89,7 +89,7 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
                 case 10:
                     return new PhraseGroupRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
                 case 12:
-                    return new BaseSelectionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
+                    return new BasicSelectionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
                 case 13:
                     return new SelectorRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0)) { ReductionNumber = reductionNumber };
                 case 14:
