@@ -137,13 +137,12 @@ namespace CATMA_BackEnd
 
         /// <summary>
         /// The new group is saved before the old one is deleted, so if the delete fails both names
-        /// exist and false is returned. LoadGroup must find oldName, as its result is used without
-        /// a null check.
+        /// exist and false is returned. False is returned too when oldName can't be loaded.
         /// </summary>
         public bool RenameGroup(string oldName, string newName)
         {
             Group groupToBeRenamed = groupManager.LoadGroup(oldName);
-            if (groupManager.SaveGroup(newName, groupToBeRenamed.Selection) && groupManager.DeleteGroup(oldName))
+            if (groupToBeRenamed != null && groupManager.SaveGroup(newName, groupToBeRenamed.Selection) && groupManager.DeleteGroup(oldName))
             {
                 return true;
             }

@@ -389,12 +389,12 @@ namespace CATMA_UI
     {
       if (this.exportSaveDialog.ShowDialog() == DialogResult.OK)
       {
-        var fs = this.exportSaveDialog.OpenFile();
-
-        // Saved as RTF, so highlight colours, underline and indents are kept in the file.
-        this.rtbSelectionResults.SaveFile(fs, RichTextBoxStreamType.RichText);
-
-        fs.Close();
+        // Saved as RTF, so highlight colours, underline and indents are kept in the file. The file
+        // is closed also when saving fails.
+        using (var fs = this.exportSaveDialog.OpenFile())
+        {
+          this.rtbSelectionResults.SaveFile(fs, RichTextBoxStreamType.RichText);
+        }
       }
 
       this.btnSaveExport.Enabled = false;
@@ -785,8 +785,9 @@ namespace CATMA_UI
         case SocketsMessageType.EXIT: {
             Logger.Debug("SocketsMessageType.EXIT received");
 
-            // Close raises FormClosing, which also sends EXIT to the client.
-            this.Close();
+            // Close raises FormClosing, which also sends EXIT to the client. It runs on the UI
+            // thread, as the window may only be closed there.
+            this.Invoke(new MethodInvoker(this.Close));
 
             break;
           }
@@ -1752,15 +1753,13 @@ namespace CATMA_UI
     {
       if (this.queryOpenDialog.ShowDialog() == DialogResult.OK)
       {
-        var fs = this.queryOpenDialog.OpenFile();
+        using (var reader = new StreamReader(this.queryOpenDialog.OpenFile()))
+        {
+          this.txtQuery.Text = reader.ReadToEnd();
+        }
 
-        var reader = new StreamReader(fs);
-
-        this.txtQuery.Text = reader.ReadToEnd();
-
-        reader.Close();
-
-        fs.Close();
+        // Text set in code is not Modified; the loaded query is run as if it had been typed.
+        this.txtQuery.Modified = true;
       }
     }
 
@@ -1768,16 +1767,11 @@ namespace CATMA_UI
     {
       if (this.querySaveDialog.ShowDialog() == DialogResult.OK)
       {
-        var fs = this.querySaveDialog.OpenFile();
-
         // StreamWriter writes UTF-8 without a byte order mark.
-        var writer = new StreamWriter(fs);
-
-        writer.Write(this.txtQuery.Text);
-
-        writer.Close();
-
-        fs.Close();
+        using (var writer = new StreamWriter(this.querySaveDialog.OpenFile()))
+        {
+          writer.Write(this.txtQuery.Text);
+        }
       }
     }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using CATMA_BackEnd.Exceptions;
 using CATMA_BackEnd.Interfaces;
@@ -26,12 +27,18 @@ namespace CATMA_BackEnd.Tests
         public void AnEscapedPatternMayUseReservedCharacters()
         {
             AssertQuery("horse:1 house:1", "\\h[a-z]+e");
+            // Each alternative must match the whole term, not only its start or its end.
+            AssertQuery("house:1", "\\house|m");
         }
 
         [Fact]
         public void APhraseSelectsEachOfItsOccurrences()
         {
             AssertQuery("old man:2", "\"old man\"");
+            // The index files a phrase query opens are closed again.
+            int open = Directory.GetFileSystemEntries("/proc/self/fd").Length;
+            AssertQuery("old man:2", "\"old man\"");
+            Assert.Equal(open, Directory.GetFileSystemEntries("/proc/self/fd").Length);
         }
 
         [Fact]
@@ -65,6 +72,11 @@ namespace CATMA_BackEnd.Tests
             AssertQuery("", "tag = sea");
             entryPoint.LoadMarkupFile(TestText.DataPath("story_markup.xml"));
             AssertQuery("a:1 and:1 horse:1 man:1 old:1 sea:1 the:2", "tag = sea");
+            AssertQuery("a:2 horse:1 mouse:1", "tag =animal");
+            // A markup file that fails to load leaves the markup loaded before.
+            string broken = Path.ChangeExtension(TestText.Fresh(), ".xml");
+            File.WriteAllText(broken, File.ReadAllText(TestText.DataPath("story_markup.xml")).Replace("(89,96)", "(89,end)"));
+            Assert.Throws<DocumentLoadException>(() => entryPoint.LoadMarkupFile(broken));
             AssertQuery("a:2 horse:1 mouse:1", "tag =animal");
             entryPoint.CloseMarkupFile();
             AssertQuery("", "tag = sea");

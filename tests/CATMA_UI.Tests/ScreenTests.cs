@@ -161,11 +161,12 @@ namespace CATMA_UI.Tests
       this.Query("\"old man\", calm");
       this.window.WithFileDialog(() => this.window.Get<Button>("btnSaveQuery").PerformClick(), "querySaveDialog", saved);
       Assert.Equal("\"old man\", calm", File.ReadAllText(saved));
-      this.Query("sea");
+      // A box not typed in, as at start or after its text was set in code.
+      this.window.OnUi(() => { box.Text = "sea"; box.Modified = false; });
       this.window.WithFileDialog(() => this.window.Get<Button>("btnOpenQuery").PerformClick(), "queryOpenDialog", saved);
       Assert.Equal("\"old man\", calm", this.window.OnUi(() => box.Text));
 
-      this.Query("\"old man\", calm");
+      // The opened query runs without being typed again.
       this.window.Click("btnExecuteQuery");
       this.window.Click("btnQuerySelectAll");
       Assert.All(this.Ticks("dgvQuery"), Assert.True);

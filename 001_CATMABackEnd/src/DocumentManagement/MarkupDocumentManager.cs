@@ -98,13 +98,15 @@ namespace CATMA_BackEnd.DocumentManagement
                     Logger.Info("Markup document passed validation");
                     // FileShare.ReadWrite lets the file be read while another process holds it
                     // open for writing.
-                    StreamReader sr = new StreamReader(file.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-                    XDocument catmaDoc = XDocument.Load(sr);
-                    sr.Close();
+                    XDocument catmaDoc;
+                    using (StreamReader sr = new StreamReader(file.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    {
+                        catmaDoc = XDocument.Load(sr);
+                    }
 
-                    // Define Tags Defined In Document
+                    // Define Tags Defined In Document; the field is set only when the load succeeded.
 
-                    tags = RecursiveTagDefSearch(catmaDoc.Root.Element(teiNs + "text"), null);
+                    Dictionary<string, Tag> tags = RecursiveTagDefSearch(catmaDoc.Root.Element(teiNs + "text"), null);
 
                     // Tag sets inside fvLib elements are merged into the tags found directly under
                     // text.
@@ -172,6 +174,7 @@ namespace CATMA_BackEnd.DocumentManagement
 
                     // State is only updated after the whole document parsed, so a failed load
                     // keeps the previous markup.
+                    this.tags = tags;
                     fileWrapper = file;
                     lastWriteTime = file.LastWriteTime.Ticks;                    
                     isMarkupLoaded = true;

@@ -60,18 +60,21 @@ namespace CATMA_BackEnd.DocumentManagement
                 XmlTextReader sr = new XmlTextReader(sch);
                 XmlSchemaSet schemaSet = new XmlSchemaSet();
                 schemaSet.Add(null, sr);
+                // Closing the schema reader also closes the resource stream.
+                sr.Close();
                 XmlReaderSettings xmlSettings = new XmlReaderSettings();
                 xmlSettings.ValidationType = ValidationType.Schema;
                 xmlSettings.Schemas.Add(schemaSet);
                 xmlSettings.ValidationEventHandler += new ValidationEventHandler(xmlReaderSettings_ValidationEventHandler);
-                XmlReader reader = XmlReader.Create(xmlDoc, xmlSettings);
                 // Reading to the end is what makes validation run. The handler collects schema
-                // errors without throwing them.
-                do
+                // errors without throwing them. The reader is closed also when reading throws.
+                using (XmlReader reader = XmlReader.Create(xmlDoc, xmlSettings))
                 {
+                    do
+                    {
+                    }
+                    while (reader.Read());     // only necessary to parse an XML document, because validation EventHandlers were attached.
                 }
-                while (reader.Read());     // only necessary to parse an XML document, because validation EventHandlers were attached.
-                reader.Close();
 
                 if (errorCount > 0)
                 {

@@ -56,8 +56,8 @@ namespace CATMA_BackEnd.GroupManagement
             }
 
             // Example: "story.txt" maps to the folder "story_groups" under the group store path.
-            documentGroupDir = new DirectoryInfo(gsPath + document.Name.Remove(
-                document.Name.LastIndexOf('.')) + "_groups\\");
+            documentGroupDir = new DirectoryInfo(gsPath + System.IO.Path.GetFileNameWithoutExtension(
+                document.Name) + "_groups\\");
 
             if (!documentGroupDir.Exists)
             {

@@ -43,8 +43,8 @@ namespace CATMA_BackEnd.Indexing
             this.document = file;
             // The index directory is the store path plus the file name without its last extension
             // plus "_index\", so "a.txt" and "a.xml" share one index directory. A name with no dot
-            // makes LastIndexOf return -1 and Remove throw.
-            documentIndexDir = new FileInfo(docIndexStorePath + file.Name.Remove(file.Name.LastIndexOf('.')) + "_index\\");
+            // is taken whole.
+            documentIndexDir = new FileInfo(docIndexStorePath + Path.GetFileNameWithoutExtension(file.Name) + "_index\\");
         }
 
         /// <summary>
@@ -52,6 +52,7 @@ namespace CATMA_BackEnd.Indexing
         /// </summary>
         internal void Index()
         {
+            IndexWriter writer = null;
             try {
                 /* Create an index writer with a simple analyzer
                  * Whitespace Analyzer isn't used here, because the text is preprocessed
@@ -59,7 +60,7 @@ namespace CATMA_BackEnd.Indexing
                 IndexWriterConfig config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new SimpleAnalyzer(LuceneVersion.LUCENE_48)) { OpenMode = OpenMode.CREATE };
                 // Lucene 4.8 sets no limit on a field's length, so every term of a large document
                 // is indexed.
-                IndexWriter writer = new IndexWriter(FSDirectory.Open(documentIndexDir.FullName), config);
+                writer = new IndexWriter(FSDirectory.Open(documentIndexDir.FullName), config);
 
                 // Create a new document
                 Document currentDocument = new Document();
@@ -83,6 +84,9 @@ namespace CATMA_BackEnd.Indexing
                 writer.Dispose();
             } catch (Exception e) {
                 Logger.Debug(e.ToString());
+                // The write lock is released and nothing of this attempt is committed.
+                if (writer != null)
+                    writer.Rollback();
                 // Every failure, including an unreadable source file, is wrapped so callers only
                 // have to catch IndexerException.
                 throw new IndexerException("The document could not be indexed!", e);
@@ -98,6 +102,7 @@ namespace CATMA_BackEnd.Indexing
             Logger.Info("Determining the status of the index");
 
             // Initialise the index status
+            IndexReader reader = null;
             try {
                 IndexStatus idxStat = new IndexStatus();
 
@@ -111,7 +116,7 @@ namespace CATMA_BackEnd.Indexing
                 }
 
                 // Determine, whether the index is current
-                IndexReader reader = DirectoryReader.Open(FSDirectory.Open(documentIndexDir.FullName));
+                reader = DirectoryReader.Open(FSDirectory.Open(documentIndexDir.FullName));
                 // The index only ever holds one document, so document number 0 is the indexed
                 // source.
                 Document indexingDocument = reader.Document(0);
@@ -127,6 +132,8 @@ namespace CATMA_BackEnd.Indexing
                 return idxStat;
             } catch (Exception e) {
                 Logger.Debug(e.ToString());
+                if (reader != null)
+                    reader.Dispose();
                 throw new IndexerException("The index status for the document could not be retrieved!", e);
             }
         }
@@ -168,6 +175,7 @@ namespace CATMA_BackEnd.Indexing
                     Status.Step();
                 }
 
+                reader.Dispose();
                 return tInfo;
             } catch (Exception e) {
                 Logger.Debug(e.ToString());
@@ -205,6 +213,7 @@ namespace CATMA_BackEnd.Indexing
 
             // Assert that the phrase query has a non-zero number of results
             TopDocs results = searcher.Search(phraseQuery, 1);
+            reader.Dispose();
             // An empty phrase yields a query with no terms, so Exists stays false.
             if (results.TotalHits > 0)
                 pInfo.Exists = true;

@@ -39,17 +39,17 @@ namespace CATMA_BackEnd.Persistence
                         return false;
                     }
                 }
-                // Closing the writer flushes it and closes the file stream, so the later
-                // toFile.Close has nothing left to do.
-                StreamWriter sw = new StreamWriter(toFile);
-                xmlSerializer.Serialize(sw, objectRef);
-                sw.Close();
-                toFile.Close();
+                // Disposing the writer flushes it and closes the file stream, also when
+                // serialization throws.
+                using (StreamWriter sw = new StreamWriter(toFile))
+                {
+                    xmlSerializer.Serialize(sw, objectRef);
+                }
 
                 return true;
             } catch (Exception e) {
                 // Errors are logged and reported as false, never thrown. If serialization fails,
-                // the stream stays open and the file may be left half written.
+                // the file may be left half written.
                 Logging.Logger.Error("Failed to serialize an object to XML");
                 Logging.Logger.Debug(e.ToString());
                 return false;
@@ -68,11 +68,10 @@ namespace CATMA_BackEnd.Persistence
                 XmlSerializer xmlSerializer = new XmlSerializer(t);
                 FileInfo fromFile = new FileInfo(path);
                 // toFile is the stream being read, despite its name.
-                FileStream toFile = fromFile.OpenRead();
-                Object retObj = xmlSerializer.Deserialize(toFile);
-                toFile.Close();
-
-                return retObj;
+                using (FileStream toFile = fromFile.OpenRead())
+                {
+                    return xmlSerializer.Deserialize(toFile);
+                }
             } catch (Exception e) {
                 Logging.Logger.Error("Failed to deserialize an object from XML");
                 Logging.Logger.Debug(e.ToString());

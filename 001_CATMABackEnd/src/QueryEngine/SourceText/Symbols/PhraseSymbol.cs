@@ -73,6 +73,7 @@ namespace CATMA_BackEnd.QueryEngine.SourceText.Symbols
                 }
                 // wait until all phrase start positions have been processed before continuing
                 manualResetEvent.WaitOne(); 
+                manualResetEvent.Close();
 
                 // remove all instances of multiple hits for the same phrase
                 bool circulate = true;
@@ -125,10 +126,9 @@ namespace CATMA_BackEnd.QueryEngine.SourceText.Symbols
             ThreadStateObject data = (ThreadStateObject)state;
             GetNextPhraseTerm(data);
 
-            // The decrement is atomic, but the count is read again afterwards; both read and Set
-            // happen after this work item's list is finished.
-            Interlocked.Decrement(ref remainingWorkItems);
-            if (remainingWorkItems == 0)
+            // The decrement is atomic and its result is read, so only the last work item calls Set,
+            // after its list is finished.
+            if (Interlocked.Decrement(ref remainingWorkItems) == 0)
             {
                 manualResetEvent.Set();
             }

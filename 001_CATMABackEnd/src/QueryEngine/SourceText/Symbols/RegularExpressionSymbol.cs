@@ -27,9 +27,9 @@ namespace CATMA_BackEnd.QueryEngine.SourceText.Symbols
         }
         internal override Selection Execute(SourceDocumentManager sourceMan, GroupManager groupMan, MarkupDocumentManager markupMan)
         {
-            // The anchors force the whole key to match, not a substring. Every '!' becomes '^',
-            // e.g. "[!a]og" becomes "^[^a]og$".
-            string pattern = "^" + this.stringValue.Replace('!', '^') + "$";
+            // The anchors force the whole key to match, not a substring, also for each
+            // alternative of "a|b". Every '!' becomes '^', e.g. "[!a]og" becomes "^(?:[^a]og)$".
+            string pattern = "^(?:" + this.stringValue.Replace('!', '^') + ")$";
             // Matching ignores case. The result holds sourceMan's own Term instances.
             IEnumerable<Term> terms = sourceMan.Terms.Where(kvp => Regex.IsMatch(kvp.Key, pattern, RegexOptions.IgnoreCase)).Select(kvp => kvp.Value);
             Selection s = new Selection();
