@@ -39,6 +39,11 @@ namespace CATMA_BackEnd.Tests
                 Assert.DoesNotContain("Indexing Document", operations);
 
                 entryPoint.InitialiseBackend(other);
+                // The positions and the text of the one loaded before are asked for first.
+                List<ISelectable> before = entryPoint.GetTermsForWordList().ToList();
+                before.ForEach(term => term.Selected = true);
+                entryPoint.SetSelection(before);
+                entryPoint.GetSelectionResults(ContextType.FULLTEXT);
                 File.WriteAllText(text, "A new text, a changed text.");
                 File.SetLastWriteTime(text, DateTime.Now.AddMinutes(1));
                 operations.Clear();
