@@ -37,27 +37,26 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
         /// </summary>
         internal SyntaxNode CreateTerminalNode()
         {
-            // These indexes are symbol numbers in the compiled grammar table; they change whenever
-            // the CGT is regenerated and must be updated with it.
+            // Symbol numbers of the compiled grammar table, named in Constants.cs.
             switch (goldParser.TokenSymbol.Index)
             {
-                case 15: //RegEx
+                case (int)SymbolConstants.SYMBOL_REGULAREXPRESSION:
                     return new RegularExpressionSymbol(goldParser, goldParser.TokenString);
-                case 16: //RelationalOperator
+                case (int)SymbolConstants.SYMBOL_RELATIONALOPERATOR:
                     return new RelationalOperatorSymbol(goldParser, goldParser.TokenString);
-                case 13: //NumberOrRange
+                case (int)SymbolConstants.SYMBOL_NUMBERORRANGE:
                     return new NumberOrRangeSymbol(goldParser, goldParser.TokenString);
-                case 18: //SimilarityExpressionParameters
+                case (int)SymbolConstants.SYMBOL_SIMILARITYEXPRESSIONPARAMETERS:
                     return new SimilarityExpressionParametersSymbol(goldParser, goldParser.TokenString);
-                case 14: //PhraseLiteral
+                case (int)SymbolConstants.SYMBOL_PHRASE:
                     return new PhraseSymbol(goldParser, goldParser.TokenString);
-                case 12: //UserMarkupGroupID
+                case (int)SymbolConstants.SYMBOL_GROUP:
                     return new GroupSymbol(goldParser, goldParser.TokenString);
-                case 10: //RegExLiteral
+                case (int)SymbolConstants.SYMBOL_ESCAPEDEXPRESSION:
                     // Leading backslashes are trimmed before the value is kept as a regular
                     // expression; a token with no backslash passes through unchanged.
                     return new RegularExpressionSymbol(goldParser, goldParser.TokenString.TrimStart('\\'));
-                case 20: //TagExpressionParameters 
+                case (int)SymbolConstants.SYMBOL_TAGEXPRESSIONPARAMETERS:
                     return new TagExpressionParametersSymbol(goldParser, goldParser.TokenString);
                 // Returning null leaves punctuation and keywords out of the tree, because
                 // NonTerminalNode drops null children.
@@ -71,45 +70,45 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
         /// </summary>
         internal SyntaxNode CreateNonTerminalNode(int reductionNumber)
         {
-            // The cases are rule numbers from the compiled grammar table. The child indexes passed
+            // The cases are rule numbers of the compiled grammar table. The child indexes passed
             // on skip literal tokens, so each must match the position of its symbol on the rule's
             // right-hand side.
             switch (goldParser.ReductionRule.Index)
             {
-                case 1:
+                case (int)RuleConstants.RULE_QUERY2:
                     return new QueryTwoRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
-                case 3:
+                case (int)RuleConstants.RULE_SELECTION_COMMA:
                     return new SelectionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 5:
+                case (int)RuleConstants.RULE_SELECTIONTERM_AMP:
                     return new SelectionTermAmpRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 6:
+                case (int)RuleConstants.RULE_SELECTIONTERM_MINUS:
                     return new SelectionTermMinusRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 7:
+                case (int)RuleConstants.RULE_BASICSELECTION_PHRASE:
                     return new BasicSelectionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0)) { ReductionNumber = reductionNumber };
-                case 10:
+                case (int)RuleConstants.RULE_PHRASEGROUP_SEMI:
                     return new PhraseGroupRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 12:
+                case (int)RuleConstants.RULE_BASESELECTION_LPARAN_RPARAN:
                     return new BasicSelectionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
-                case 13:
+                case (int)RuleConstants.RULE_SELECTOR_REGULAREXPRESSION:
                     return new SelectorRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0)) { ReductionNumber = reductionNumber };
-                case 14:
+                case (int)RuleConstants.RULE_SELECTOR_GROUP:
                     return new SelectorRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0)) { ReductionNumber = reductionNumber };
-                case 18:
+                case (int)RuleConstants.RULE_SELECTOR_ESCAPEDEXPRESSION:
                     return new SelectorRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0)) { ReductionNumber = reductionNumber };
-                case 19:
+                case (int)RuleConstants.RULE_REFINEMENT_WHERE:
                     return new RefinementRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
-                case 21:
+                case (int)RuleConstants.RULE_REFINEMENTEXPRESSION_PIPE:
                     return new RefinementExpressionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 23:
+                case (int)RuleConstants.RULE_COMPOUNDREFINEMENT_COMMA:
                     return new CompoundRefinementRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(0), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 25: //<Condition> ::= '(' <Refinement Expression> ')'
+                case (int)RuleConstants.RULE_CONDITION_LPARAN_RPARAN:
                     return new ConditionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
                 // Child 0 is the keyword freq, so the operator and the number are children 1 and 2.
-                case 29://<Frequency Expression> ::= freq RelationalOperator NumberOrRange
+                case (int)RuleConstants.RULE_FREQUENCYEXPRESSION_FREQ_RELATIONALOPERATOR_NUMBERORRANGE:
                     return new FrequencyExpressionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1), (SyntaxNode)goldParser.GetReductionSyntaxNode(2)) { ReductionNumber = reductionNumber };
-                case 30://<Similarity Expression> ::= simil SimilarityExpressionParameters
+                case (int)RuleConstants.RULE_SIMILARITYEXPRESSION_SIMIL_SIMILARITYEXPRESSIONPARAMETERS:
                     return new SimilarityExpressionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
-                case 31://<Tag Expression> ::= tag TagExpressionParameters
+                case (int)RuleConstants.RULE_TAGEXPRESSION_TAG_TAGEXPRESSIONPARAMETERS:
                     return new TagExpressionRule(goldParser, (SyntaxNode)goldParser.GetReductionSyntaxNode(1)) { ReductionNumber = reductionNumber };
                 // Any rule number without a case ends up here, so a regenerated grammar fails with
                 // this message instead of building a wrong tree.
