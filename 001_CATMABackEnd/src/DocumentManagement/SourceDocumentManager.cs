@@ -204,8 +204,7 @@ namespace CATMA_BackEnd.DocumentManagement
                 return null;
             }
 
-            PhraseInfo phraseInfo = indexer.GetPhraseInfo(phrase);
-            return phraseInfo;
+            return indexer.GetPhraseInfo(phrase);
         }
 
         #endregion

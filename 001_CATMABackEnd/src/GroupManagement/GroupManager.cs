@@ -93,8 +93,7 @@ namespace CATMA_BackEnd.GroupManagement
 
             if (file.Exists)
             {
-                object obj = Serializer.XmlDeserialize(typeof(Group), file.FullName);
-                return obj as Group;
+                return Serializer.XmlDeserialize(typeof(Group), file.FullName) as Group;
             }
 
             // A missing group file yields null instead of an exception.

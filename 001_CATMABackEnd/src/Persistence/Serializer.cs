@@ -25,15 +25,15 @@ namespace CATMA_BackEnd.Persistence
         {
             try {
                 XmlSerializer xmlSerializer = new XmlSerializer(t);
-                FileInfo fromFile = new FileInfo(path);
-                FileStream toFile;
+                FileInfo file = new FileInfo(path);
+                FileStream stream;
                 // With overWrite false, an existing file makes CreateNew throw. This returns false
                 // without touching the file.
                 if (overWrite)
-                    toFile = fromFile.Open(FileMode.Create);
+                    stream = file.Open(FileMode.Create);
                 else {
                     try {
-                        toFile = fromFile.Open(FileMode.CreateNew);
+                        stream = file.Open(FileMode.CreateNew);
                     } catch (System.IO.IOException e) {
                         Logging.Logger.Error(e.Message);
                         return false;
@@ -41,7 +41,7 @@ namespace CATMA_BackEnd.Persistence
                 }
                 // Disposing the writer flushes it and closes the file stream, also when
                 // serialization throws.
-                using (StreamWriter sw = new StreamWriter(toFile))
+                using (StreamWriter sw = new StreamWriter(stream))
                 {
                     xmlSerializer.Serialize(sw, objectRef);
                 }
@@ -66,11 +66,10 @@ namespace CATMA_BackEnd.Persistence
         {
             try {
                 XmlSerializer xmlSerializer = new XmlSerializer(t);
-                FileInfo fromFile = new FileInfo(path);
-                // toFile is the stream being read, despite its name.
-                using (FileStream toFile = fromFile.OpenRead())
+                FileInfo file = new FileInfo(path);
+                using (FileStream stream = file.OpenRead())
                 {
-                    return xmlSerializer.Deserialize(toFile);
+                    return xmlSerializer.Deserialize(stream);
                 }
             } catch (Exception e) {
                 Logging.Logger.Error("Failed to deserialize an object from XML");

@@ -80,8 +80,7 @@ namespace CATMA_BackEnd.SelectionManagement
 
                 // Sorts by token position, so Offsets must rise with positions for the text slices
                 // to follow each other.
-                IOrderedEnumerable<KeyValuePair<int, ISelectable>> sortedMap = map.OrderBy(kvp => kvp.Key);
-                List<KeyValuePair<int, ISelectable>> sortedList = sortedMap.ToList();
+                List<KeyValuePair<int, ISelectable>> sortedList = map.OrderBy(kvp => kvp.Key).ToList();
                 int lastIndex = 0;
 				Status.BeginOperation("Generating Selection Results (" + ContextType.FULLTEXT.ToString() + ")", sortedList.Count);
                 for (int i = 0; i < sortedList.Count; i++)

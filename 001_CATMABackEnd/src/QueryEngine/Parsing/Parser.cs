@@ -49,14 +49,12 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
                 {
                     case GoldParser.ParseMessage.Reduction:                        
                         nonTerminalCount++;
-                        SyntaxNode sNode = sNodeFactory.CreateNonTerminalNode(nonTerminalCount);
                         // The node is attached to the current token so later reductions can reach
                         // their children.
-                        parser.TokenSyntaxNode = sNode;
+                        parser.TokenSyntaxNode = sNodeFactory.CreateNonTerminalNode(nonTerminalCount);
                         break;
                     case GoldParser.ParseMessage.TokenRead:
-                        SyntaxNode sNode2 = sNodeFactory.CreateTerminalNode();
-                        parser.TokenSyntaxNode = sNode2;
+                        parser.TokenSyntaxNode = sNodeFactory.CreateTerminalNode();
                         break;
                     case GoldParser.ParseMessage.Accept:                        
                         Status.Step();

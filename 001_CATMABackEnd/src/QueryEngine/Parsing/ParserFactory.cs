@@ -60,9 +60,7 @@ namespace CATMA_BackEnd.QueryEngine.Parsing
         /// </param>
         private static BinaryReader GetResourceReader(string resourceName)
         {
-            System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-            BinaryReader reader = new BinaryReader(stream);
-            return reader;
+            return new BinaryReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName));
         }
     }
 }

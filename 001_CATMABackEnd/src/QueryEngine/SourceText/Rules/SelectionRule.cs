@@ -50,9 +50,8 @@ namespace CATMA_BackEnd.QueryEngine.SourceText.Rules
                     // Only positions the left term lacks are added, so a shared occurrence appears
                     // once. Left {2,5} and right {5,9} give {2,5,9}, with frequency 3.
                     IEnumerable<int> result = rhsTerm.Positions.Except(lhsTerm.Positions);
-                    foreach (int positionIndex in result)
+                    foreach (int index in result)
                     {
-                        int index = positionIndex;
                         // This updates the left-hand Term object itself, not a new one.
                         lhsTerm.Frequency++;
                         lhsTerm.Positions.Add(index);
@@ -79,9 +78,8 @@ namespace CATMA_BackEnd.QueryEngine.SourceText.Rules
                     // Phrases are matched by first term position. The end position, offset and
                     // terms come from the right-hand phrase found at that position.
                     IEnumerable<int> result = rhsPhrase.FirstTermPositions.Except(lhsPhrase.FirstTermPositions);
-                    foreach (int positionIndex in result)
+                    foreach (int index in result)
                     {
-                        int index = positionIndex;
                         lhsPhrase.Frequency++;
                         lhsPhrase.FirstTermPositions.Add(index);
                         lhsPhrase.LastTermPositions.Add(rhsPhrasesByPosition[index].LastTermPositions[0]);
