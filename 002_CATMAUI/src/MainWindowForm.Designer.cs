@@ -75,16 +75,16 @@ namespace CATMA_UI
       this.txtSearch = new System.Windows.Forms.TextBox();
       this.btnWordListSelectNone = new System.Windows.Forms.Button();
       this.btnWordListSelectAll = new System.Windows.Forms.Button();
-      this.btnUpdate1 = new System.Windows.Forms.Button();
+      this.btnWordListUpdate = new System.Windows.Forms.Button();
       this.dgvWordList = new System.Windows.Forms.DataGridView();
       this.pnlQuery = new System.Windows.Forms.Panel();
       this.lblSpanContext = new System.Windows.Forms.Label();
-      this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
+      this.nudSpanContext = new System.Windows.Forms.NumericUpDown();
       this.btnQuerySelectNone = new System.Windows.Forms.Button();
       this.btnQuerySelectAll = new System.Windows.Forms.Button();
       this.btnSaveQuery = new System.Windows.Forms.Button();
       this.btnOpenQuery = new System.Windows.Forms.Button();
-      this.btnUpdate2 = new System.Windows.Forms.Button();
+      this.btnQueryUpdate = new System.Windows.Forms.Button();
       this.dgvQuery = new System.Windows.Forms.DataGridView();
       this.btnExecuteQuery = new System.Windows.Forms.Button();
       this.lblQuery = new System.Windows.Forms.Label();
@@ -93,7 +93,7 @@ namespace CATMA_UI
       this.btnGroupSelectNone = new System.Windows.Forms.Button();
       this.btnGroupSelectAll = new System.Windows.Forms.Button();
       this.dgvGroups = new System.Windows.Forms.DataGridView();
-      this.btnUpdate3 = new System.Windows.Forms.Button();
+      this.btnGroupUpdate = new System.Windows.Forms.Button();
       this.dgvGroupContents = new System.Windows.Forms.DataGridView();
       this.pnlSelectionResults = new System.Windows.Forms.Panel();
       this.cbWordWrap = new System.Windows.Forms.CheckBox();
@@ -106,7 +106,7 @@ namespace CATMA_UI
       this.tbContextZoom = new System.Windows.Forms.TrackBar();
       this.rtbSelectionResults = new System.Windows.Forms.RichTextBox();
       this.pnlPresetAnalysis = new System.Windows.Forms.Panel();
-      this.label11 = new System.Windows.Forms.Label();
+      this.lblComingSoon = new System.Windows.Forms.Label();
       this.dgvPresetAnalysis = new System.Windows.Forms.DataGridView();
       this.btnDistribution = new System.Windows.Forms.Button();
       this.btnCollocates = new System.Windows.Forms.Button();
@@ -134,7 +134,7 @@ namespace CATMA_UI
       this.pnlWordList.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.dgvWordList)).BeginInit();
       this.pnlQuery.SuspendLayout();
-      ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.nudSpanContext)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.dgvQuery)).BeginInit();
       this.pnlGroup.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.dgvGroups)).BeginInit();
@@ -420,7 +420,7 @@ namespace CATMA_UI
       this.pnlWordList.Controls.Add(this.txtSearch);
       this.pnlWordList.Controls.Add(this.btnWordListSelectNone);
       this.pnlWordList.Controls.Add(this.btnWordListSelectAll);
-      this.pnlWordList.Controls.Add(this.btnUpdate1);
+      this.pnlWordList.Controls.Add(this.btnWordListUpdate);
       this.pnlWordList.Controls.Add(this.dgvWordList);
       this.pnlWordList.Dock = System.Windows.Forms.DockStyle.Fill;
       this.pnlWordList.Location = new System.Drawing.Point(120, 24);
@@ -467,16 +467,16 @@ namespace CATMA_UI
       this.btnWordListSelectAll.UseVisualStyleBackColor = true;
       this.btnWordListSelectAll.Click += new System.EventHandler(this.btnWordListSelectAll_Click);
       // 
-      // btnUpdate1
+      // btnWordListUpdate
       // 
-      this.btnUpdate1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnUpdate1.Location = new System.Drawing.Point(740, 572);
-      this.btnUpdate1.Name = "btnUpdate1";
-      this.btnUpdate1.Size = new System.Drawing.Size(136, 35);
-      this.btnUpdate1.TabIndex = 5;
-      this.btnUpdate1.Text = "Update Selection and View Results";
-      this.btnUpdate1.UseVisualStyleBackColor = true;
-      this.btnUpdate1.Click += new System.EventHandler(this.btnUpdate1_Click);
+      this.btnWordListUpdate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.btnWordListUpdate.Location = new System.Drawing.Point(740, 572);
+      this.btnWordListUpdate.Name = "btnWordListUpdate";
+      this.btnWordListUpdate.Size = new System.Drawing.Size(136, 35);
+      this.btnWordListUpdate.TabIndex = 5;
+      this.btnWordListUpdate.Text = "Update Selection and View Results";
+      this.btnWordListUpdate.UseVisualStyleBackColor = true;
+      this.btnWordListUpdate.Click += new System.EventHandler(this.btnWordListUpdate_Click);
       // 
       // dgvWordList
       // 
@@ -499,12 +499,12 @@ namespace CATMA_UI
       // pnlQuery
       // 
       this.pnlQuery.Controls.Add(this.lblSpanContext);
-      this.pnlQuery.Controls.Add(this.numericUpDown1);
+      this.pnlQuery.Controls.Add(this.nudSpanContext);
       this.pnlQuery.Controls.Add(this.btnQuerySelectNone);
       this.pnlQuery.Controls.Add(this.btnQuerySelectAll);
       this.pnlQuery.Controls.Add(this.btnSaveQuery);
       this.pnlQuery.Controls.Add(this.btnOpenQuery);
-      this.pnlQuery.Controls.Add(this.btnUpdate2);
+      this.pnlQuery.Controls.Add(this.btnQueryUpdate);
       this.pnlQuery.Controls.Add(this.dgvQuery);
       this.pnlQuery.Controls.Add(this.btnExecuteQuery);
       this.pnlQuery.Controls.Add(this.lblQuery);
@@ -525,18 +525,18 @@ namespace CATMA_UI
       this.lblSpanContext.TabIndex = 101;
       this.lblSpanContext.Text = "Span Context:";
       // 
-      // numericUpDown1
+      // nudSpanContext
       // 
-      this.numericUpDown1.Location = new System.Drawing.Point(494, 80);
-      this.numericUpDown1.Maximum = new decimal(new int[] {
+      this.nudSpanContext.Location = new System.Drawing.Point(494, 80);
+      this.nudSpanContext.Maximum = new decimal(new int[] {
             99999,
             0,
             0,
             0});
-      this.numericUpDown1.Name = "numericUpDown1";
-      this.numericUpDown1.Size = new System.Drawing.Size(63, 20);
-      this.numericUpDown1.TabIndex = 100;
-      this.numericUpDown1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtQuery_spanContext_KeyDown);
+      this.nudSpanContext.Name = "nudSpanContext";
+      this.nudSpanContext.Size = new System.Drawing.Size(63, 20);
+      this.nudSpanContext.TabIndex = 100;
+      this.nudSpanContext.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtQuery_spanContext_KeyDown);
       // 
       // btnQuerySelectNone
       // 
@@ -580,16 +580,16 @@ namespace CATMA_UI
       this.btnOpenQuery.UseVisualStyleBackColor = true;
       this.btnOpenQuery.Click += new System.EventHandler(this.btnOpenQuery_Click);
       // 
-      // btnUpdate2
+      // btnQueryUpdate
       // 
-      this.btnUpdate2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnUpdate2.Location = new System.Drawing.Point(740, 572);
-      this.btnUpdate2.Name = "btnUpdate2";
-      this.btnUpdate2.Size = new System.Drawing.Size(136, 35);
-      this.btnUpdate2.TabIndex = 8;
-      this.btnUpdate2.Text = "Update Selection and View Results";
-      this.btnUpdate2.UseVisualStyleBackColor = true;
-      this.btnUpdate2.Click += new System.EventHandler(this.btnUpdate2_Click);
+      this.btnQueryUpdate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.btnQueryUpdate.Location = new System.Drawing.Point(740, 572);
+      this.btnQueryUpdate.Name = "btnQueryUpdate";
+      this.btnQueryUpdate.Size = new System.Drawing.Size(136, 35);
+      this.btnQueryUpdate.TabIndex = 8;
+      this.btnQueryUpdate.Text = "Update Selection and View Results";
+      this.btnQueryUpdate.UseVisualStyleBackColor = true;
+      this.btnQueryUpdate.Click += new System.EventHandler(this.btnQueryUpdate_Click);
       // 
       // dgvQuery
       // 
@@ -671,7 +671,7 @@ namespace CATMA_UI
       this.pnlGroup.Controls.Add(this.btnGroupSelectNone);
       this.pnlGroup.Controls.Add(this.btnGroupSelectAll);
       this.pnlGroup.Controls.Add(this.dgvGroups);
-      this.pnlGroup.Controls.Add(this.btnUpdate3);
+      this.pnlGroup.Controls.Add(this.btnGroupUpdate);
       this.pnlGroup.Controls.Add(this.dgvGroupContents);
       this.pnlGroup.Dock = System.Windows.Forms.DockStyle.Fill;
       this.pnlGroup.Location = new System.Drawing.Point(120, 24);
@@ -742,16 +742,16 @@ namespace CATMA_UI
       this.dgvGroups.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvGroups_CellValueChanged);
       this.dgvGroups.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvGroups_CurrentCellDirtyStateChanged);
       // 
-      // btnUpdate3
+      // btnGroupUpdate
       // 
-      this.btnUpdate3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnUpdate3.Location = new System.Drawing.Point(738, 574);
-      this.btnUpdate3.Name = "btnUpdate3";
-      this.btnUpdate3.Size = new System.Drawing.Size(136, 35);
-      this.btnUpdate3.TabIndex = 5;
-      this.btnUpdate3.Text = "Update Selection and View Results";
-      this.btnUpdate3.UseVisualStyleBackColor = true;
-      this.btnUpdate3.Click += new System.EventHandler(this.btnUpdate3_Click);
+      this.btnGroupUpdate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.btnGroupUpdate.Location = new System.Drawing.Point(738, 574);
+      this.btnGroupUpdate.Name = "btnGroupUpdate";
+      this.btnGroupUpdate.Size = new System.Drawing.Size(136, 35);
+      this.btnGroupUpdate.TabIndex = 5;
+      this.btnGroupUpdate.Text = "Update Selection and View Results";
+      this.btnGroupUpdate.UseVisualStyleBackColor = true;
+      this.btnGroupUpdate.Click += new System.EventHandler(this.btnGroupUpdate_Click);
       // 
       // dgvGroupContents
       // 
@@ -918,7 +918,7 @@ namespace CATMA_UI
       // 
       // pnlPresetAnalysis
       // 
-      this.pnlPresetAnalysis.Controls.Add(this.label11);
+      this.pnlPresetAnalysis.Controls.Add(this.lblComingSoon);
       this.pnlPresetAnalysis.Controls.Add(this.dgvPresetAnalysis);
       this.pnlPresetAnalysis.Controls.Add(this.btnDistribution);
       this.pnlPresetAnalysis.Controls.Add(this.btnCollocates);
@@ -929,14 +929,14 @@ namespace CATMA_UI
       this.pnlPresetAnalysis.TabIndex = 99;
       this.pnlPresetAnalysis.Visible = false;
       // 
-      // label11
+      // lblComingSoon
       // 
-      this.label11.AutoSize = true;
-      this.label11.Location = new System.Drawing.Point(450, 54);
-      this.label11.Name = "label11";
-      this.label11.Size = new System.Drawing.Size(77, 13);
-      this.label11.TabIndex = 99;
-      this.label11.Text = "Coming soon...";
+      this.lblComingSoon.AutoSize = true;
+      this.lblComingSoon.Location = new System.Drawing.Point(450, 54);
+      this.lblComingSoon.Name = "lblComingSoon";
+      this.lblComingSoon.Size = new System.Drawing.Size(77, 13);
+      this.lblComingSoon.TabIndex = 99;
+      this.lblComingSoon.Text = "Coming soon...";
       // 
       // dgvPresetAnalysis
       // 
@@ -1183,7 +1183,7 @@ namespace CATMA_UI
       ((System.ComponentModel.ISupportInitialize)(this.dgvWordList)).EndInit();
       this.pnlQuery.ResumeLayout(false);
       this.pnlQuery.PerformLayout();
-      ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.nudSpanContext)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.dgvQuery)).EndInit();
       this.pnlGroup.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)(this.dgvGroups)).EndInit();
@@ -1239,15 +1239,15 @@ namespace CATMA_UI
     private System.Windows.Forms.Panel pnlPresetAnalysis;
     private System.Windows.Forms.Panel pnlManageGroups;
     private System.Windows.Forms.DataGridView dgvWordList;
-    private System.Windows.Forms.Button btnUpdate1;
+    private System.Windows.Forms.Button btnWordListUpdate;
     private System.Windows.Forms.Button btnSaveQuery;
     private System.Windows.Forms.Button btnOpenQuery;
-    private System.Windows.Forms.Button btnUpdate2;
+    private System.Windows.Forms.Button btnQueryUpdate;
     private System.Windows.Forms.DataGridView dgvQuery;
     private System.Windows.Forms.Button btnExecuteQuery;
     private System.Windows.Forms.TextBox txtQuery;
     private System.Windows.Forms.DataGridView dgvGroups;
-    private System.Windows.Forms.Button btnUpdate3;
+    private System.Windows.Forms.Button btnGroupUpdate;
     private System.Windows.Forms.DataGridView dgvGroupContents;
     private System.Windows.Forms.Label lblFullText;
     private System.Windows.Forms.Label lblVariableText;
@@ -1257,7 +1257,7 @@ namespace CATMA_UI
     private System.Windows.Forms.RichTextBox rtbSelectionResults;
     private System.Windows.Forms.Button btnSaveExport;
     private System.Windows.Forms.Button btnExport;
-    private System.Windows.Forms.Label label11;
+    private System.Windows.Forms.Label lblComingSoon;
     private System.Windows.Forms.DataGridView dgvPresetAnalysis;
     private System.Windows.Forms.Button btnDistribution;
     private System.Windows.Forms.Button btnCollocates;
@@ -1289,7 +1289,7 @@ namespace CATMA_UI
     private System.Windows.Forms.Button btnGroupSelectNone;
     private System.Windows.Forms.Button btnGroupSelectAll;
     private System.Windows.Forms.ToolTip ttMain;
-    private System.Windows.Forms.NumericUpDown numericUpDown1;
+    private System.Windows.Forms.NumericUpDown nudSpanContext;
     private System.Windows.Forms.Label lblSpanContext;
     private System.Windows.Forms.Label lblQuery;
   }

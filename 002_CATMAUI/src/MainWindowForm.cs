@@ -20,7 +20,7 @@ namespace CATMA_UI
   {
     private SocketsServer socketsServer;
 
-    private ToolStripButton btnTest1;
+    private ToolStripButton btnTestLoadText;
 
     /// <summary>
     /// Set by CellValueChanged on the word list, query and group contents grids. Cleared by the
@@ -229,7 +229,7 @@ namespace CATMA_UI
     /// The flag is cleared before PerformClick so that btnViewSelectionResults_Click does not
     /// prompt again for changes just applied.
     /// </summary>
-    private void btnUpdate3_Click(object sender, EventArgs e)
+    private void btnGroupUpdate_Click(object sender, EventArgs e)
     {
       this.selectionUncommitted = false; //clear dirty flag
 
@@ -457,7 +457,7 @@ namespace CATMA_UI
       }
     }
 
-    private void btnTest1_Click(object sender, EventArgs e)
+    private void btnTestLoadText_Click(object sender, EventArgs e)
     {
       DialogResult result = this.testTextLoadDialog.ShowDialog();
 
@@ -760,8 +760,7 @@ namespace CATMA_UI
             Logger.Debug("SocketsMessageType.SYSLOG received");
             // Only the first argument is logged. Trim('"') strips every leading and trailing
             // double quote, so "\"started\"" is logged as started.
-            string sysLogMsg = (string)e.Arguments[0];
-            Logger.Info(sysLogMsg.Trim('"'));
+            Logger.Info(e.Arguments[0].Trim('"'));
             break;
           }
         case SocketsMessageType.RETURN_SUCCESS: {
@@ -770,8 +769,7 @@ namespace CATMA_UI
           }
         case SocketsMessageType.RETURN_ERROR: {
             Logger.Debug("SocketsMessageType.RETURN_ERROR received");
-            string error = (string)e.Arguments[0];
-            Logger.Error(error.Trim('"'));
+            Logger.Error(e.Arguments[0].Trim('"'));
 
             // The window hides after LOAD or TAG is sent. Showing it again when an error is
             // reported keeps it reachable.
@@ -914,7 +912,7 @@ namespace CATMA_UI
             {
               // Surrounding double quotes are stripped from the path. LoadText rebinds grids, so
               // it is marshalled to the UI thread.
-              string sourceTextPath = ((string)e.Arguments[0]).Trim('"');
+              string sourceTextPath = e.Arguments[0].Trim('"');
 
               // Load the source text
               this.ThreadSafeLoadText(sourceTextPath);
@@ -944,7 +942,7 @@ namespace CATMA_UI
             {
               // The path goes straight to the back end without marshalling, since no controls are
               // touched. USERCHANGED does the same.
-              string userFilePath = ((string)e.Arguments[0]).Trim('"');
+              string userFilePath = e.Arguments[0].Trim('"');
 
               // Load the user file
               this.backEndEntryPoint.LoadMarkupFile(userFilePath);
@@ -983,7 +981,7 @@ namespace CATMA_UI
 
             try
             {
-              string userFilePath = ((string)e.Arguments[0]).Trim('"');
+              string userFilePath = e.Arguments[0].Trim('"');
 
               this.backEndEntryPoint.LoadMarkupFile(userFilePath);
 
@@ -1339,7 +1337,7 @@ namespace CATMA_UI
 
       // Span context from settings
 
-      this.numericUpDown1.Value = Convert.ToDecimal(CATMA_BackEnd.Properties.Settings.Default.SpanContext);
+      this.nudSpanContext.Value = Convert.ToDecimal(CATMA_BackEnd.Properties.Settings.Default.SpanContext);
 
       // Status bar
 
@@ -1351,9 +1349,9 @@ namespace CATMA_UI
 
       this.ttMain.Active = Settings.Default.HelpTooltips;
       // The three update buttons share one help text.
-      this.ttMain.SetToolTip(this.btnUpdate1, Resources.hlpUpdateSelectionButton);
-      this.ttMain.SetToolTip(this.btnUpdate2, Resources.hlpUpdateSelectionButton);
-      this.ttMain.SetToolTip(this.btnUpdate3, Resources.hlpUpdateSelectionButton);
+      this.ttMain.SetToolTip(this.btnWordListUpdate, Resources.hlpUpdateSelectionButton);
+      this.ttMain.SetToolTip(this.btnQueryUpdate, Resources.hlpUpdateSelectionButton);
+      this.ttMain.SetToolTip(this.btnGroupUpdate, Resources.hlpUpdateSelectionButton);
 
       this.ttMain.SetToolTip(this.dgvWordList, Resources.hlpWordListSelect);
       this.ttMain.SetToolTip(this.lblSearch, Resources.hlpWordListSearchBox);
@@ -1366,7 +1364,7 @@ namespace CATMA_UI
       this.ttMain.SetToolTip(this.dgvQuery, Resources.hlpQuerySelect);
       this.ttMain.SetToolTip(this.btnExecuteQuery, Resources.hlpQueryExecute);
       this.ttMain.SetToolTip(this.lblSpanContext, Resources.hlpSpanContextSetting);
-      this.ttMain.SetToolTip(this.numericUpDown1, Resources.hlpSpanContextSetting);
+      this.ttMain.SetToolTip(this.nudSpanContext, Resources.hlpSpanContextSetting);
 
       this.ttMain.SetToolTip(this.dgvGroups, Resources.hlpGroupSelect);
       this.ttMain.SetToolTip(this.dgvGroupContents, Resources.hlpGroupRefine);
@@ -1518,24 +1516,24 @@ namespace CATMA_UI
     [Conditional("DEBUG")]
     private void CreateTestControls()
     {
-      this.btnTest1 = new ToolStripButton();
-      this.btnTest1.AutoSize = false;
-      this.btnTest1.DisplayStyle = ToolStripItemDisplayStyle.Text;
-      this.btnTest1.Image = global::CATMA_UI.Properties.Resources.buttonImage;
-      this.btnTest1.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.btnTest1.Name = "btnTest1";
-      this.btnTest1.Size = new System.Drawing.Size(109, 60);
-      this.btnTest1.Text = "Test: Load Text";
-      this.btnTest1.BackColor = System.Drawing.Color.Orange;
-      this.btnTest1.TextImageRelation = TextImageRelation.TextAboveImage;
-      this.btnTest1.Click += new System.EventHandler(this.btnTest1_Click);
+      this.btnTestLoadText = new ToolStripButton();
+      this.btnTestLoadText.AutoSize = false;
+      this.btnTestLoadText.DisplayStyle = ToolStripItemDisplayStyle.Text;
+      this.btnTestLoadText.Image = global::CATMA_UI.Properties.Resources.buttonImage;
+      this.btnTestLoadText.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.btnTestLoadText.Name = "btnTestLoadText";
+      this.btnTestLoadText.Size = new System.Drawing.Size(109, 60);
+      this.btnTestLoadText.Text = "Test: Load Text";
+      this.btnTestLoadText.BackColor = System.Drawing.Color.Orange;
+      this.btnTestLoadText.TextImageRelation = TextImageRelation.TextAboveImage;
+      this.btnTestLoadText.Click += new System.EventHandler(this.btnTestLoadText_Click);
 
-      this.leftMenu.Items.Add(this.btnTest1);
+      this.leftMenu.Items.Add(this.btnTestLoadText);
     }
 
     #endregion utility methods for the UI
 
-    private void btnUpdate1_Click(object sender, EventArgs e)
+    private void btnWordListUpdate_Click(object sender, EventArgs e)
     {
       this.selectionUncommitted = false; //clear dirty flag
      
@@ -1784,10 +1782,10 @@ namespace CATMA_UI
     private void btnExecuteQuery_Click(object sender, EventArgs e)
     {
       //set span context if different to the settings value
-      if (this.numericUpDown1.Value != CATMA_BackEnd.Properties.Settings.Default.SpanContext)
+      if (this.nudSpanContext.Value != CATMA_BackEnd.Properties.Settings.Default.SpanContext)
       {
         // The spinner has no decimal places, so the conversion loses nothing.
-        CATMA_BackEnd.Properties.Settings.Default.SpanContext = Convert.ToInt32(this.numericUpDown1.Value);
+        CATMA_BackEnd.Properties.Settings.Default.SpanContext = Convert.ToInt32(this.nudSpanContext.Value);
         CATMA_BackEnd.Properties.Settings.Default.Save();
       }
 
@@ -1857,7 +1855,7 @@ namespace CATMA_UI
       }
     }
 
-    private void btnUpdate2_Click(object sender, EventArgs e)
+    private void btnQueryUpdate_Click(object sender, EventArgs e)
     {
       this.selectionUncommitted = false; //clear dirty flag
 
@@ -1896,7 +1894,7 @@ namespace CATMA_UI
     }
 
     /// <summary>
-    /// Shared by txtQuery and numericUpDown1. Plain Enter runs the query, while Enter with a
+    /// Shared by txtQuery and nudSpanContext. Plain Enter runs the query, while Enter with a
     /// modifier such as Shift still reaches the multiline box as a new line. SuppressKeyPress stops
     /// a plain Enter from also being inserted.
     /// </summary>

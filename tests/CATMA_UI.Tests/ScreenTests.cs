@@ -131,7 +131,7 @@ namespace CATMA_UI.Tests
       Assert.All(this.Ticks("dgvWordList"), Assert.False);
 
       this.Tick("dgvWordList", "sea");
-      this.window.Click("btnUpdate1");
+      this.window.Click("btnWordListUpdate");
       Assert.True(this.Visible("pnlSelectionResults"));
       Assert.StartsWith("sea (2)", this.Results());
     }
@@ -145,7 +145,7 @@ namespace CATMA_UI.Tests
       Assert.Equal(new[] { "a", "and", "the" }, this.Keys("dgvQuery").OrderBy(k => k));
 
       // Enter runs the query, with the span context from the spinner, which is saved.
-      NumericUpDown span = this.window.Get<NumericUpDown>("numericUpDown1");
+      NumericUpDown span = this.window.Get<NumericUpDown>("nudSpanContext");
       TextBox box = this.window.Get<TextBox>("txtQuery");
       this.Query("sea & thin");
       this.window.OnUi(() => span.Value = 1);
@@ -173,7 +173,7 @@ namespace CATMA_UI.Tests
       this.window.Click("btnQuerySelectNone");
       Assert.All(this.Ticks("dgvQuery"), Assert.False);
       this.Tick("dgvQuery", "old man");
-      this.window.Click("btnUpdate2");
+      this.window.Click("btnQueryUpdate");
       Assert.StartsWith("old man (2)", this.Results());
 
       this.window.Click("selectFromQueryToolStripMenuItem");
@@ -204,7 +204,7 @@ namespace CATMA_UI.Tests
       this.window.Click("btnGroupSelectNone");
       Assert.All(this.Ticks("dgvGroupContents"), Assert.False);
       this.Tick("dgvGroupContents", "calm");
-      this.window.Click("btnUpdate3");
+      this.window.Click("btnGroupUpdate");
       Assert.True(this.Visible("pnlSelectionResults"));
       Assert.StartsWith("calm (1)", this.Results());
     }
@@ -214,7 +214,7 @@ namespace CATMA_UI.Tests
     {
       this.Open("WORDLIST");
       this.Tick("dgvWordList", "sea");
-      this.window.Click("btnUpdate1");
+      this.window.Click("btnWordListUpdate");
       Assert.Contains("The old man and the sea. The old man was thin", this.Results());
 
       TrackBar zoom = this.window.Get<TrackBar>("tbContextZoom");
@@ -260,7 +260,7 @@ namespace CATMA_UI.Tests
     {
       string text = this.Open("WORDLIST");
       this.Tick("dgvWordList", "sea");
-      this.window.Click("btnUpdate1");
+      this.window.Click("btnWordListUpdate");
       this.window.Click("btnManageGroups");
       ListBox list = this.window.Get<ListBox>("lbGroups");
 
@@ -361,7 +361,7 @@ namespace CATMA_UI.Tests
       Assert.True(File.Exists(PathHelper.GetFullPath("User Manual\\CATMA Analyzer User Manual.pdf")));
 
       string text = TestText.Fresh();
-      ToolStripItem test = this.window.OnUi(() => this.window.Get<ToolStrip>("leftMenu").Items["btnTest1"]);
+      ToolStripItem test = this.window.OnUi(() => this.window.Get<ToolStrip>("leftMenu").Items["btnTestLoadText"]);
       this.window.WithFileDialog(() => test.PerformClick(), "testTextLoadDialog", text);
       Assert.EndsWith(" - " + Path.GetFileName(text), this.window.OnUi(() => this.window.Form.Text));
     }
